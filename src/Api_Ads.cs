@@ -17,9 +17,11 @@ using UnityEngine;
             Debug.Log("Terapkan Text Anti Badai");
             // The Java class is looked up by the application identifier plus a fixed class name,
             // so the package must match Application.identifier.
-            AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity");
-            AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity");
+            using (AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+            using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
             curActivity.Call("getGdevname", badai);
+            }
+            }
         }
 
         public static void godevname()
@@ -27,9 +29,11 @@ using UnityEngine;
             Debug.Log("Terapkan Gdevname");
             // Unlike the other calls, this one uses the App class and its static DataUnity object,
             // and passes the company name from the player settings.
-            AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".App");
-             AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity");
+            using (AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".App")) {
+             using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
              curActivity.Call("getGdevname", Application.companyName);
+             }
+            }
 
          }
 
