@@ -81,7 +81,7 @@ public class AdsButton : MonoBehaviour
     public void showpopup()
     {
         StartCoroutine(delayshowad());
-        ShowPopup.gameObject.SetActive(true);
+        ShowPopup.SetActive(true);
     }
 
     IEnumerator delayshowad()

@@ -12,6 +12,6 @@ public class winpopup : MonoBehaviour
 
     public void nonAktif()
     {
-        popupclose.gameObject.SetActive(false);
+        popupclose.SetActive(false);
     }
 }
