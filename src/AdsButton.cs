@@ -69,8 +69,7 @@ public class AdsButton : MonoBehaviour
     public void _CPonMapActive()
     {
         Debug.Log("Aktifkan Mini Cross Promotion in Maps");
-        int adsOnmapStatusCount = 0;
-        PlayerPrefs.SetInt("adsOnmapStatus", adsOnmapStatusCount);
+        PlayerPrefs.SetInt("adsOnmapStatus", 0);
     }
 
 
