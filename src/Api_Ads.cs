@@ -17,7 +17,7 @@ using UnityEngine;
             Debug.Log("Terapkan Text Anti Badai");
             // The Java class is looked up by the application identifier plus a fixed class name,
             // so the package must match Application.identifier.
-            using (AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+            using (AndroidJavaClass unityAC = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
             using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
             curActivity.Call("getGdevname", badai);
             }
@@ -29,7 +29,7 @@ using UnityEngine;
             Debug.Log("Terapkan Gdevname");
             // Unlike the other calls, this one uses the App class and its static DataUnity object,
             // and passes the company name from the player settings.
-            using (AndroidJavaClass unityAC = new AndroidJavaClass("" + Application.identifier + ".App")) {
+            using (AndroidJavaClass unityAC = new AndroidJavaClass(Application.identifier + ".App")) {
              using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
              curActivity.Call("getGdevname", Application.companyName);
              }
@@ -42,7 +42,7 @@ using UnityEngine;
          Debug.Log("Call Server");
              // The using blocks release the JNI references as soon as the call returns.
              // AndroidJavaClass only works in an Android player.
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass(""+Application.identifier+".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier+".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      // Every method below follows this pattern, changing only the Java method
                      // name.
@@ -54,7 +54,7 @@ using UnityEngine;
          public static void InterstitialLoaded()
          {
          Debug.Log("Request Interstitials");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("loadInterstitialsAD");
              }
@@ -64,7 +64,7 @@ using UnityEngine;
          public static void InterstitialShowad()
          {
          Debug.Log("Show Interstitials");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("ShowInterstitialsAD");
              }
@@ -74,7 +74,7 @@ using UnityEngine;
          public static void BannerShowad()
          {
          Debug.Log("Show Banners");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("ShowBannersAD");
              }
@@ -85,7 +85,7 @@ using UnityEngine;
          public static void LoadInterstitialsCP()
          {
          Debug.Log("Load Interstitials CP");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("LoadInterstitialsCP");
              }
@@ -95,7 +95,7 @@ using UnityEngine;
          public static void ShowInterstitialsCP()
          {
          Debug.Log("Show Interstitials CP");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("ShowInterstitialsCP");
              }
@@ -105,7 +105,7 @@ using UnityEngine;
          public static void ShowInterstitialsCPmini()
          {
          Debug.Log("Show Interstitials CP Mini");
-             using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity")) {
+             using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
                  using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity")) {
                      curActivity.Call("ShowInterstitialsCPmini");
              }
@@ -118,7 +118,7 @@ using UnityEngine;
     public static void ShowRateUS()
     {
         Debug.Log("Show Interstitials CP");
-        using (AndroidJavaClass unityActivity = new AndroidJavaClass("" + Application.identifier + ".UnityPlayerActivity"))
+        using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity"))
         {
             using (AndroidJavaObject curActivity = unityActivity.GetStatic<AndroidJavaObject>("currentActivity"))
             {
