@@ -17,9 +17,9 @@ using UnityEngine;
             Debug.Log("Terapkan Text Anti Badai");
             // The Java class is looked up by the application identifier plus a fixed class name,
             // so the package must match Application.identifier.
-            using (AndroidJavaClass unityAC = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
-            using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
-            curActivity.Call("getGdevname", badai);
+            using (AndroidJavaClass unityActivity = new AndroidJavaClass(Application.identifier + ".UnityPlayerActivity")) {
+            using (AndroidJavaObject dataUnity = unityActivity.GetStatic<AndroidJavaObject>("DataUnity")) {
+            dataUnity.Call("getGdevname", badai);
             }
             }
         }
@@ -29,9 +29,9 @@ using UnityEngine;
             Debug.Log("Terapkan Gdevname");
             // Unlike the other calls, this one uses the App class and its static DataUnity object,
             // and passes the company name from the player settings.
-            using (AndroidJavaClass unityAC = new AndroidJavaClass(Application.identifier + ".App")) {
-             using (AndroidJavaObject curActivity = unityAC.GetStatic<AndroidJavaObject>("DataUnity")) {
-             curActivity.Call("getGdevname", Application.companyName);
+            using (AndroidJavaClass appClass = new AndroidJavaClass(Application.identifier + ".App")) {
+             using (AndroidJavaObject dataUnity = appClass.GetStatic<AndroidJavaObject>("DataUnity")) {
+             dataUnity.Call("getGdevname", Application.companyName);
              }
             }
 
