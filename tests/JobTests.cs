@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, through src/'s scripts joined as the example joins them.
+/// One test a job the scripts offer, through src/'s scripts joined as the example joins them.
 /// The stand-in's state is static, so the tests share one class and run one after another.
 /// </summary>
 public class JobTests
